@@ -805,10 +805,9 @@ public class setControlScript : MonoBehaviour {
             settingControl = false;
         }
 
-        // Pressing the keypad period stores KeyCode.Period, so the label then reads "Period".
         if (Input.GetKeyDown(KeyCode.KeypadPeriod))
         {
-            key = KeyCode.Period;
+            key = KeyCode.KeypadPeriod;
             settingControl = false;
         }
 

@@ -27,4 +27,11 @@ public class GameTests {
 		Assert.Contains("character: Rock at", play(RuntimePlatform.LinuxPlayer, "click Be a Rock", "show"));
 		Assert.Contains("character: Flower at", play(RuntimePlatform.LinuxPlayer, "click Be a Flower", "show"));
 	}
+
+	[Fact]
+	public void RebindingTakesTheKeyPressedAndAMouseButtonLeavesTheControlUnbound (){
+		string screen = play(RuntimePlatform.Android, "click Be a Rock", "Escape", "click Controls", "click Jump control", "KeypadPeriod", "show");
+		Assert.Contains("text: Jump button:KeypadPeriod", screen);
+		Assert.Contains("text: Jump button:None", play(RuntimePlatform.Android, "click Be a Rock", "Escape", "click Controls", "click Jump control", "Mouse0", "show"));
+	}
 }
