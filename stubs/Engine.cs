@@ -129,8 +129,9 @@ namespace UnityEngine {
 						continue;
 					}
 					Vector3 centre = block.transform.position;
-					float top = centre.y + half(block).y;
-					if (v.y <= 0 && Math.Abs(p.x - centre.x) < size.x + half(block).x && bottom >= top - 0.001f && newBottom <= top){
+					Vector2 blockSize = half(block);
+					float top = centre.y + blockSize.y;
+					if (v.y <= 0 && Math.Abs(p.x - centre.x) < size.x + blockSize.x && bottom >= top - 0.001f && newBottom <= top){
 						p.y = Math.Max(p.y, top + size.y);
 						grounded = true;
 					}
