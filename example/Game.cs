@@ -21,7 +21,6 @@ public static class Game {
 	public static void Start (RuntimePlatform platform){
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Application.platform = platform;
-		Scenes.buttons.Clear();
 		Engine.scenes["menu"] = Scenes.menu;
 		Engine.scenes["world"] = Scenes.world;
 		Engine.Start("menu");
@@ -77,7 +76,7 @@ public static class Game {
 	}
 
 	static bool shows (GameObject o){
-		return Engine.objects.Contains(o) && o.transform.lossyScale.x != 0;
+		return o.transform.lossyScale.x != 0;
 	}
 
 	static void press (string name){

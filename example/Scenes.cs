@@ -15,13 +15,14 @@ public static class Scenes {
 	const float coalOreFrequency = 10;
 	static readonly Vector3 start = new Vector3(0, 1, 0);
 
-	//the UI buttons and what a click on each calls
+	//the UI buttons of the scene and what a click on each calls
 	public static Dictionary<GameObject, Action> buttons = new Dictionary<GameObject, Action>();
 
 	//the character choice, kept through the load of "world"
 	static menuScript chosen;
 
 	public static void menu (){
+		buttons.Clear();
 		GameObject choice = new GameObject("character choice");
 		chosen = choice.AddComponent<menuScript>();
 		UnityEngine.Object.DontDestroyOnLoad(choice);
@@ -30,6 +31,7 @@ public static class Scenes {
 	}
 
 	public static void world (){
+		buttons.Clear();
 		GameObject generation = new GameObject("generation");
 		grassGenScript gen = generation.AddComponent<grassGenScript>();
 		gen.RandomRange = RandomRange;
