@@ -14,6 +14,8 @@ public class CharacterScript : MonoBehaviour {
 	//movement
 	public bool jumped;
 	public int jumpForce;
+	//colliders touched now
+	int contacts;
 
 	//character
 	public int character;
@@ -108,6 +110,7 @@ public class CharacterScript : MonoBehaviour {
 			print ("collision with grass");
 			
 			// Any collision counts as landing, whatever it hits.
+			contacts++;
 			jumped = false;
 			 
 			
@@ -122,9 +125,11 @@ public class CharacterScript : MonoBehaviour {
 			
 			print ("collision with grass");
 			
-			// Leaving any collider marks the character as airborne, even while still touching
-			// another.
-			jumped = true;
+			// Leaving the last collider touched marks the character as airborne.
+			contacts--;
+			if (contacts == 0){
+				jumped = true;
+			}
 			
 			
 			

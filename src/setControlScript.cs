@@ -52,8 +52,8 @@ public class setControlScript : MonoBehaviour {
         // Stays empty if no flag is set, so the label then keeps its old text.
         string currentControlText = string.Empty;
 
-        // setControl is called every frame while waiting and its result is stored at once, so
-        // until a key is read the binding holds KeyCode.None.
+        // setControl is called every frame while waiting and its result is stored at once; until
+        // a key is read it hands back the current binding, which so stays.
         if (settingControl){
             currentControlText = "press any key";
             if (isJumpControl)
@@ -61,17 +61,17 @@ public class setControlScript : MonoBehaviour {
                 // Only one of these three blocks runs after Start, so setControl is called at most
                 // once per frame; a second call in the same frame would see settingControl already
                 // cleared by the first only after returning, and both would read the same key.
-                character.GetComponent<CharacterScript>().Up = setControl();
+                character.GetComponent<CharacterScript>().Up = setControl(character.GetComponent<CharacterScript>().Up);
             }
 
             if (isLeftControl)
             {
-                character.GetComponent<CharacterScript>().Left = setControl();
+                character.GetComponent<CharacterScript>().Left = setControl(character.GetComponent<CharacterScript>().Left);
             }
 
             if (isRightControl)
             {
-                character.GetComponent<CharacterScript>().Right = setControl();
+                character.GetComponent<CharacterScript>().Right = setControl(character.GetComponent<CharacterScript>().Right);
             }
         }else{
             // Once waiting ends, the label shows the KeyCode name, for example "Jump
@@ -118,13 +118,11 @@ public class setControlScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Returns the key pressed this frame from a fixed list, or KeyCode.None if none of them went
-    /// down. Any key in the list also ends waiting by clearing settingControl. Keys not in the list
-    /// are ignored and waiting goes on.
+    /// Returns the key pressed this frame from a fixed list, or the given current binding if none
+    /// of them went down. Any key in the list also ends waiting by clearing settingControl. Keys
+    /// not in the list are ignored and waiting goes on.
     /// </summary>
-    KeyCode setControl(){
-        KeyCode key = KeyCode.None;
-
+    KeyCode setControl(KeyCode key){
         // The checks are independent ifs, not else-ifs, so when several listed keys go down in the
         // same frame the one checked last wins; for example Q and Space together give Space.
         if (Input.GetKeyDown(KeyCode.Q))
@@ -811,8 +809,8 @@ public class setControlScript : MonoBehaviour {
             settingControl = false;
         }
 
-        // Mouse buttons end waiting without choosing a key, so the returned value stays
-        // KeyCode.None and the caller stores None as the binding.
+        // Mouse buttons end waiting without choosing a key, so the current binding is returned and
+        // kept.
         if (Input.GetKeyDown(KeyCode.Mouse0))
         {
             settingControl = false;
@@ -848,8 +846,7 @@ public class setControlScript : MonoBehaviour {
             settingControl = false;
         }
 
-        // Escape also ends waiting and returns KeyCode.None, which the caller stores, leaving the
-        // action unbound rather than restoring the earlier key.
+        // Escape also ends waiting and returns the current binding, so the earlier key stays.
         if(Input.GetKeyDown(KeyCode.Escape)){
             settingControl = false;
         }

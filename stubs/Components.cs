@@ -8,7 +8,8 @@ namespace UnityEngine {
 
 		public Vector2 velocity;
 		internal Vector2 force;
-		internal bool grounded;
+		//the blocks it stands on
+		internal List<GameObject> touching = new List<GameObject>();
 
 		//applied over the next physics step, to a mass of 1
 		public void AddForce (Vector2 force){

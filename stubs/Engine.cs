@@ -106,12 +106,13 @@ namespace UnityEngine {
 		}
 
 		//gravity and friction change a body's velocity, the velocity moves it, and a body that comes
-		//down on a block stops on top of it; landing and leaving go to the body and its children
+		//down on a block stops on top of it; landing on and leaving each block go to the body and its
+		//children
 		static void step (){
 			foreach (GameObject o in objects.Where(o => o.GetComponent<Rigidbody2D>() != null).ToList()){
 				Rigidbody2D body = o.GetComponent<Rigidbody2D>();
 				Vector2 v = body.velocity;
-				if (body.grounded){
+				if (body.touching.Count > 0){
 					v.x = Math.Sign(v.x) * Math.Max(0, Math.Abs(v.x) + friction * gravity * fixedDeltaTime);
 				}
 				v = new Vector2(v.x + body.force.x * fixedDeltaTime, v.y + (body.force.y + gravity) * fixedDeltaTime);
@@ -122,7 +123,7 @@ namespace UnityEngine {
 				float bottom = p.y - size.y;
 				p = new Vector3(p.x + v.x * fixedDeltaTime, p.y + v.y * fixedDeltaTime, p.z);
 				float newBottom = p.y - size.y;
-				bool grounded = false;
+				List<GameObject> touching = new List<GameObject>();
 				foreach (GameObject block in objects){
 					BoxCollider2D box = block.GetComponent<BoxCollider2D>();
 					if (box == null || box.isTrigger || block.GetComponent<Rigidbody2D>() != null){
@@ -133,19 +134,23 @@ namespace UnityEngine {
 					float top = centre.y + blockSize.y;
 					if (v.y <= 0 && Math.Abs(p.x - centre.x) < size.x + blockSize.x && bottom >= top - 0.001f && newBottom <= top){
 						p.y = Math.Max(p.y, top + size.y);
-						grounded = true;
+						touching.Add(block);
 					}
 				}
-				if (grounded){
+				if (touching.Count > 0){
 					v.y = 0;
 				}
 				o.transform.position = p;
 				body.velocity = v;
 
-				if (grounded != body.grounded){
-					body.grounded = grounded;
-					call(scripts(o.transform.children.Select(c => c.gameObject).Prepend(o)), grounded ? "OnCollisionEnter2D" : "OnCollisionExit2D", new Collision2D());
+				List<MonoBehaviour> targets = scripts(o.transform.children.Select(c => c.gameObject).Prepend(o));
+				foreach (GameObject block in touching.Except(body.touching)){
+					call(targets, "OnCollisionEnter2D", new Collision2D());
 				}
+				foreach (GameObject block in body.touching.Except(touching)){
+					call(targets, "OnCollisionExit2D", new Collision2D());
+				}
+				body.touching = touching;
 			}
 		}
 	}

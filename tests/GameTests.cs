@@ -33,10 +33,10 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void RebindingTakesTheKeyPressedAndAMouseButtonLeavesTheControlUnbound (){
+	public void RebindingTakesTheKeyPressedAndAMouseButtonKeepsTheEarlierKey (){
 		string screen = play(RuntimePlatform.Android, "click Be a Rock", "Escape", "click Controls", "click Jump control", "KeypadPeriod", "show");
 		Assert.Contains("text: Jump button:KeypadPeriod", screen);
-		Assert.Contains("text: Jump button:None", play(RuntimePlatform.Android, "click Be a Rock", "Escape", "click Controls", "click Jump control", "Mouse0", "show"));
+		Assert.Contains("text: Jump button:UpArrow", play(RuntimePlatform.Android, "click Be a Rock", "Escape", "click Controls", "click Jump control", "Mouse0", "show"));
 	}
 
 	static Rigidbody2D body => find("character").GetComponent<Rigidbody2D>();
@@ -65,6 +65,10 @@ public class GameTests {
 		Assert.True(body.velocity.y < rising);
 		Game.Run("x80");
 		Game.Run("UpArrow");
+		Assert.True(body.velocity.y > 5);
+
+		//the tile left behind is mined while the character still stands on the next one
+		play(RuntimePlatform.LinuxPlayer, "click Be a Rock", "x30", "RightArrow x3", "Mouse0", "", "UpArrow");
 		Assert.True(body.velocity.y > 5);
 	}
 
