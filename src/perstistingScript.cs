@@ -3,7 +3,7 @@ using UnityEngine;
 public class perstistingScript : MonoBehaviour {
 	
 	/// <summary>
-	/// Unused by the shown code; being static it would be shared by all instances.
+	/// Unused; being static it would be shared by all instances.
 	/// </summary>
 	private static bool menuOpen;
 
